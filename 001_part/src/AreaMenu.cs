@@ -221,6 +221,10 @@ public class AreaMenu: MonoBehaviour {
 	read_anim(2, "menu/menu1");
 	}
 
+	public virtual void Awake() {
+		Main();
+	}
+
 	public virtual void Start() {
 		Screen.sleepTimeout = -1;
 		android_attivo = 0;
@@ -592,7 +596,7 @@ public class AreaMenu: MonoBehaviour {
 		}
 		if ((click_eseguito == 1) && (fase_menu >= 15) && (fase_menu <= 22)) {
 			fase_menu = (fase_menu - 10);
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 			effetti[2].Play();
 			effetti[2].volume = 1;
 		}
@@ -614,57 +618,57 @@ public class AreaMenu: MonoBehaviour {
 			Application.LoadLevel("ExampleScene");
 		}
 		if ((pulsante_click2[128] == 1)) {
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 			fase_menu = 1;
 		}
 		if ((pulsante_click2[130] == 1)) {
 			fase_menu = 12;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[0] == 1)) {
 			fase_menu = 2;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 1)) {
 			fase_menu = 2;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 2)) {
 			fase_menu = 0;
 			play_anim(0, 0, 100, 0, 7, 0, 20, 1.0f);
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 3)) {
 			fase_menu = 2;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 4)) {
 			fase_menu = 2;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 13)) {
 			fase_menu = 10;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 11)) {
 			fase_menu = 10;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 12)) {
 			fase_menu = 10;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 25)) {
 			fase_menu = 13;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 24)) {
 			fase_menu = 25;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 12)) {
 			fase_menu = 2;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 5)) {
 			fase_menu = 2;
@@ -672,46 +676,46 @@ public class AreaMenu: MonoBehaviour {
 		if ((pulsante_click2[105] == 1)) {
 			if ((fase_menu == 10) || (fase_menu == 11)) {
 				fase_menu = 2;
-				if ((aperto_web == 1))				PlayerPrefs.SetInt("sito_web", 2);
+				if ((aperto_web == 1))				PlayerPrefs.SetInt("sito_web_esterno", 2);
 			}
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 13)) {
 			fase_menu = 2;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu == 25)) {
 			fase_menu = 2;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu >= 6) && (fase_menu <= 9)) {
 			fase_menu = 5;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[105] == 1) && (fase_menu >= 6) && (fase_menu <= 9)) {
 			fase_menu = 2;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 14)) {
 			fase_menu = che_menu_premuto;
-			PlayerPrefs.SetInt("sito_web", 2);
+			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[132] == 1) && (fase_menu > 0)) {
 			che_menu_premuto = fase_menu;
 			fase_menu = 14;
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", "http://www.publisher.example");
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example");
 			centratura_web(1);
 		}
 		if ((pulsante_click2[104] == 1) && (fase_menu == 3)) {
 			fase_menu = 3;
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", "http://www.publisher.example/app/news.php");
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/news.php");
 			centratura_web(0);
 		}
 		if ((pulsante_click2[103] == 1) && (fase_menu == 2)) {
 			fase_menu = 3;
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", "http://www.publisher.example/app/news.php");
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/news.php");
 			centratura_web(0);
 		}
 		if ((pulsante_click2[106] == 1) && (fase_menu == 2)) {
@@ -719,38 +723,38 @@ public class AreaMenu: MonoBehaviour {
 		}
 		if (((pulsante_click2[108] == 1) && (fase_menu == 2)) || ((pulsante_click2[104] == 1) && (fase_menu == 4))) {
 			fase_menu = 4;
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", "http://www.publisher.example/app/index_shop.php");
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/index_shop.php");
 			centratura_web(0);
 		}
 		if ((pulsante_click2[107] == 1) && (fase_menu == 2)) {
 			fase_menu = 10;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[115] == 1) && (fase_menu == 5)) {
 			fase_menu = 6;
 			scroll_y = 0;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[116] == 1) && (fase_menu == 5)) {
 			fase_menu = 7;
 			scroll_y = 0;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[117] == 1) && (fase_menu == 5)) {
 			fase_menu = 8;
 			scroll_y = 0;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[118] == 1) && (fase_menu == 5)) {
 			fase_menu = 9;
 			scroll_y = 0;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 		}
 		if ((pulsante_click2[120] == 1) && (fase_menu == 10)) {
 			fase_menu = 11;
 			scroll_y = 0;
-			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web", 2);
+			if ((aperto_web == 1))			PlayerPrefs.SetInt("sito_web_esterno", 2);
 			StartCoroutine(controllo_stringa_realta_aumentata());
 		}
 		if ((pulsante_click2[121] == 1) && (fase_menu == 10)) {
@@ -762,8 +766,8 @@ public class AreaMenu: MonoBehaviour {
 				string asset2 = "";
 				asset2 = hs_get.text;
 				if ((asset2 == dati_registrati[1])) {
-					PlayerPrefs.SetInt("sito_web", 1);
-					PlayerPrefs.SetString("sito_web_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]));
+					PlayerPrefs.SetInt("sito_web_esterno", 1);
+					PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]));
 					centratura_web(0);
 				}
 			}
@@ -771,21 +775,21 @@ public class AreaMenu: MonoBehaviour {
 		if ((pulsante_click2[129] == 1) && (fase_menu == 1)) {
 			che_menu_premuto = fase_menu;
 			fase_menu = 14;
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", "http://www.studio.example");
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.studio.example");
 			centratura_web(1);
 		}
 		if ((pulsante_click2[133] == 1) && (fase_menu == 13)) {
 			salva_iphone();
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]));
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]));
 			centratura_web(0);
 		}
 		if ((pulsante_click2[145] == 1) && (fase_menu == 25)) {
 			che_menu_premuto = fase_menu;
 			salva_iphone();
-			PlayerPrefs.SetInt("sito_web", 1);
-			PlayerPrefs.SetString("sito_web_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/areainterattiva_registrazione.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]), "&sesso="), dati_registrati[2]), "&eta="), dati_registrati[3]), "&provincia="), dati_registrati[4]));
+			PlayerPrefs.SetInt("sito_web_esterno", 1);
+			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/areainterattiva_registrazione.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]), "&sesso="), dati_registrati[2]), "&eta="), dati_registrati[3]), "&provincia="), dati_registrati[4]));
 			centratura_web(0);
 		}
 		if ((pulsante_click2[134] == 1) && (fase_menu == 13)) {
@@ -1379,6 +1383,7 @@ public class AreaMenu: MonoBehaviour {
 				n = 1;
 				for (; n <= 12; ) {
 					che_banner_link[n] = v_linea[n];
+					PlayerPrefs.SetString(RuntimeServices.op_Addition("che_banner_link_", (object)n), che_banner_link[n]);
 					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)n, "  "), che_banner_link[n]));
 					n = (n + 1);
 				}
@@ -2008,8 +2013,8 @@ public class AreaMenu: MonoBehaviour {
 						s = che_banner_link[12];
 					}
 					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("link ", s), " | "), (object)fase_menu), "  "), (object)aumento_banner));
-					PlayerPrefs.SetInt("sito_web", 1);
-					PlayerPrefs.SetString("sito_web_link", s);
+					PlayerPrefs.SetInt("sito_web_esterno", 1);
+					PlayerPrefs.SetString("sito_web_esterno_link", s);
 					che_menu_premuto = fase_menu;
 					fase_menu = 14;
 					centratura_web(1);

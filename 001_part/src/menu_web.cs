@@ -236,6 +236,9 @@ public class menu_web : MonoBehaviour {
          
     }
 
+	public virtual void Awake () {
+		Main();
+	}
 	//questa funzione viene chiamata la prima volta che viene chiamato il file
 	public virtual void  Start () { //riguarda le impostazioni del gioco
 		Screen.sleepTimeout = (-1); 
@@ -1031,8 +1034,7 @@ public class menu_web : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Allocates every array. Nothing in this class calls Main, so it has to run before Start or
-	/// the array accesses there will fail.
+	/// Allocates every array. Awake calls it, so the arrays exist before Start uses them.
 	/// </summary>
 	public virtual void Main () {
 		tocco_fase = new int[10];

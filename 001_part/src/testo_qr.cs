@@ -184,6 +184,10 @@ public class testo_qr : MonoBehaviour
 	
 		read_anim(0,"menu/back");		// pergamena
 		}
+	public virtual void Awake()
+	{
+		Main();
+	}
 	/// <summary>
 	/// Sets up the background quad, sound effects and text mesh. It relies on the arrays created in
 	/// Main already existing.
@@ -1311,7 +1315,7 @@ public virtual void aggiorna_mesh_testo_area()
 	}
 	
 	/// <summary>
-	/// Allocates every array used above. It has to run before Start.
+	/// Allocates every array used above. Awake runs it, before Start.
 	/// </summary>
 	public virtual void Main()
 	{

@@ -67,11 +67,10 @@ public class trovato2 :MonoBehaviour {
 		
 		centratura_web();
 		Application.LoadLevel("web");}
-		// Sizing is never written here, so the web view reads whatever sito_web values were stored
-		// last.
 		if(trovato==20){PlayerPrefs.SetInt("trovato", 0);
 		PlayerPrefs.SetInt("sito_web_esterno", 1);
 		PlayerPrefs.SetString("sito_web_esterno_link", "http://www.comic-site.example/wow");
+		centratura_web();
 		Application.LoadLevel("web");
 		}
 		if(trovato==6){	PlayerPrefs.SetInt("trovato", 0);

@@ -28,12 +28,14 @@ public class EtceteraUIManagerweb : MonoBehaviourGUI
 			// Address and coordinates are read fresh from preferences on each request; missing
 			// keys give 0.
 			EtceteraAndroid.inlineWebViewShow( link_pagina, x0,y0, x1,y1  );
+			PlayerPrefs.SetInt("aperto_web",1);
 		}
 		if(vai_su_sito==2){
 			PlayerPrefs.SetInt("sito_web_esterno",0);
 			string post_link = PlayerPrefs.GetString("post_link","nulla");
 
 			EtceteraAndroid.inlineWebViewClose();
+			PlayerPrefs.SetInt("aperto_web",0);
 		}
 	}
 }
