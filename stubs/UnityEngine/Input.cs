@@ -15,8 +15,11 @@ namespace UnityEngine
 		public static float wheel;
 		public static string typed = "";
 		internal static Vector2? lastFinger;
-		/// <summary>Where the finger was last lifted, in GUI coordinates (y from the top).</summary>
+		/// <summary>Where the finger was last pressed and lifted, in GUI coordinates (y from the top),
+		/// and whether a GUI button took this frame's lift.</summary>
+		internal static Vector2 pressed;
 		internal static Vector2? lifted;
+		internal static bool liftTaken;
 		static Vector3 lastMouse;
 
 		public static int touchCount { get { return finger == null ? 0 : 1; } }
@@ -41,6 +44,8 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			if (Lifting()) lifted = ToGui(lastFinger.Value);
+			if (finger != null && lastFinger == null) pressed = ToGui(finger.Value);
+			liftTaken = false;
 			lastMouse = mousePosition;
 			lastFinger = finger;
 			keys.Clear();
@@ -78,9 +83,11 @@ namespace UnityEngine
 
 		public static GUISkin skin { get { return current; } set { current = value ?? defaultSkin; } }
 
+		/// <summary>True where the finger was pressed and lifted inside it; the lift is then taken.</summary>
 		public static bool Button(Rect position, string text)
 		{
-			return Input.Lifting() && position.Contains(Input.ToGui(Input.lastFinger.Value));
+			if (Input.liftTaken || !Input.Lifting() || !position.Contains(Input.pressed) || !position.Contains(Input.ToGui(Input.lastFinger.Value))) return false;
+			return Input.liftTaken = true;
 		}
 
 		/// <summary>The field last tapped takes the text typed in this frame.</summary>
