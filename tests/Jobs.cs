@@ -191,14 +191,15 @@ public class Jobs : Run
 	public void Found_targets_open_their_site_full_width_or_a_comic_sequence()
 	{
 		PlayerPrefs.SetFloat("densityDpi", 320);
-		foreach (var (code, link) in new[] { (2, "interactive"), (3, ""), (4, "laserie"), (5, "radiorai2"), (20, "wow") })
+		const string Comic = "http://www.comic-site.example/";
+		foreach (var (code, link) in new[] { (2, Comic + "interactive"), (3, "http://www.heroine-site.example/interactive"), (4, Comic + "laserie"), (5, Comic + "radiorai2"), (20, Comic + "wow") })
 		{
 			PlayerPrefs.SetInt("sito_web_x1", 0);
 			PlayerPrefs.SetInt("sito_web_y1", 0);
 			Start("ar");
 			Do("found " + code, "frames 1");
 			Assert.Equal("web", LastScene);
-			WebView(code == 3 ? "http://www.heroine-site.example/interactive" : "http://www.comic-site.example/" + link, 0, 0, 540, 816);
+			WebView(link, 0, 0, 540, 816);
 		}
 		for (int code = 6; code <= 9; code++)
 		{
