@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		static string DataFolder()
+		internal static string DataFolder()
 		{
 			return Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Path.Combine(Path.GetTempPath(), "persistent-data");
 		}
@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		static Store Current()
 		{
-			string file = Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
+			string file = Path.Combine(Application.DataFolder(), "PlayerPrefs.json");
 			if (file != storeFile)
 			{
 				storeFile = file;
@@ -82,7 +82,11 @@ namespace UnityEngine
 			return store;
 		}
 
-		static void Save() { File.WriteAllText(storeFile, JsonSerializer.Serialize(store)); }
+		static void Save()
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(storeFile));
+			File.WriteAllText(storeFile, JsonSerializer.Serialize(store));
+		}
 
 		static T Get<T>(Dictionary<string, T> values, string key, T defaultValue)
 		{
