@@ -58,16 +58,17 @@ public static class Player
 				Screen.dpi = Number(words[3]);
 				break;
 			case "tap":
-				Input.finger = new Vector2(Number(words[1]), Number(words[2]));
+				Input.finger = Point(words, 1);
 				Frames(3);
 				Lift();
 				break;
 			case "drag":
+				Vector2 from = Point(words, 1), to = Point(words, 3);
 				int steps = Number(words[5]);
 				for (int i = 0; i <= steps; i++)
 				{
 					float t = (float)i / steps;
-					Input.finger = new Vector2(Number(words[1]) + (Number(words[3]) - Number(words[1])) * t, Number(words[2]) + (Number(words[4]) - Number(words[2])) * t);
+					Input.finger = new Vector2(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t);
 					Frames(1);
 				}
 				Lift();
@@ -105,6 +106,8 @@ public static class Player
 	}
 
 	static int Number(string word) { return int.Parse(word, CultureInfo.InvariantCulture); }
+
+	static Vector2 Point(string[] words, int first) { return new Vector2(Number(words[first]), Number(words[first + 1])); }
 
 	/// <summary>The finger lifts; the scripts act up to 5 frames after.</summary>
 	static void Lift()
