@@ -118,16 +118,16 @@ public class Jobs : Run
 	[Fact]
 	public void Login_saves_the_two_fields_and_opens_the_login_page_then_logs_in_from_the_site()
 	{
-		Site("users/a@b.it.txt", "pw");
+		Site("users/a+b@b.it.txt", "p&w");
 		MainMenu();
 		Do("tap 540 1073", "tap 540 1260");
 		Assert.Equal(13, Phase);
 		Assert.Null(EtceteraAndroid.shownUrl);
-		Do("tap 540 1448", "type a@b.it", "tap 540 1185", "type pw", "tap 540 698");
-		string login = Full + "/app/index_interactive_login.php?email=a@b.it&passw=pw";
+		Do("tap 540 1448", "type a+b@b.it", "tap 540 1185", "type p&w", "tap 540 698");
+		string login = Full + "/app/index_interactive_login.php?email=a%2Bb%40b.it&passw=p%26w";
 		WebView(login, 30, 107, 300, 450);
-		Assert.Equal("a@b.it", PlayerPrefs.GetString("dati_registrati_0"));
-		Assert.Equal("pw", PlayerPrefs.GetString("dati_registrati_1"));
+		Assert.Equal("a+b@b.it", PlayerPrefs.GetString("dati_registrati_0"));
+		Assert.Equal("p&w", PlayerPrefs.GetString("dati_registrati_1"));
 		Do("tap 221 1710");
 		Assert.Equal(10, Phase);
 		Assert.Null(EtceteraAndroid.shownUrl);
@@ -143,7 +143,7 @@ public class Jobs : Run
 		Assert.Equal(25, Phase);
 		Do("tap 540 1504", "type a@b.it", "tap 540 1354", "type pw", "tap 540 1204", "tap 540 869", "tap 540 1054", "tap 540 1061",
 			"tap 540 904", "drag 540 400 540 1400 10", "tap 540 1253", "tap 278 585", "tap 540 323");
-		WebView(Full + "/app/areainterattiva_registrazione.php?email=a@b.it&passw=pw&sesso=femmina&eta=25-40&provincia=Ascoli Piceno", 30, 107, 300, 450);
+		WebView(Full + "/app/areainterattiva_registrazione.php?email=a%40b.it&passw=pw&sesso=femmina&eta=25-40&provincia=Ascoli%20Piceno", 30, 107, 300, 450);
 		Do("tap 221 1710");
 		Assert.Equal(13, Phase);
 		Assert.Null(EtceteraAndroid.shownUrl);

@@ -760,14 +760,14 @@ public class AreaMenu: MonoBehaviour {
 		if ((pulsante_click2[121] == 1) && (fase_menu == 10)) {
 			che_menu_premuto = fase_menu;
 			fase_menu = 13;
-			WWW hs_get = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/users/", dati_registrati[0]), ".txt"));
+			WWW hs_get = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/users/", System.Uri.EscapeDataString(dati_registrati[0])), ".txt"));
 			yield return hs_get;
 			if ((hs_get.isDone) && (string.IsNullOrEmpty(hs_get.error))) {
 				string asset2 = "";
 				asset2 = hs_get.text;
 				if ((asset2 == dati_registrati[1])) {
 					PlayerPrefs.SetInt("sito_web_esterno", 1);
-					PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]));
+					PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", System.Uri.EscapeDataString(dati_registrati[0])), "&passw="), System.Uri.EscapeDataString(dati_registrati[1])));
 					centratura_web(0);
 				}
 			}
@@ -782,14 +782,14 @@ public class AreaMenu: MonoBehaviour {
 		if ((pulsante_click2[133] == 1) && (fase_menu == 13)) {
 			salva_iphone();
 			PlayerPrefs.SetInt("sito_web_esterno", 1);
-			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]));
+			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", System.Uri.EscapeDataString(dati_registrati[0])), "&passw="), System.Uri.EscapeDataString(dati_registrati[1])));
 			centratura_web(0);
 		}
 		if ((pulsante_click2[145] == 1) && (fase_menu == 25)) {
 			che_menu_premuto = fase_menu;
 			salva_iphone();
 			PlayerPrefs.SetInt("sito_web_esterno", 1);
-			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/areainterattiva_registrazione.php?email=", dati_registrati[0]), "&passw="), dati_registrati[1]), "&sesso="), dati_registrati[2]), "&eta="), dati_registrati[3]), "&provincia="), dati_registrati[4]));
+			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/areainterattiva_registrazione.php?email=", System.Uri.EscapeDataString(dati_registrati[0])), "&passw="), System.Uri.EscapeDataString(dati_registrati[1])), "&sesso="), System.Uri.EscapeDataString(dati_registrati[2])), "&eta="), System.Uri.EscapeDataString(dati_registrati[3])), "&provincia="), System.Uri.EscapeDataString(dati_registrati[4])));
 			centratura_web(0);
 		}
 		if ((pulsante_click2[134] == 1) && (fase_menu == 13)) {

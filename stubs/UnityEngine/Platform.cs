@@ -104,8 +104,9 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Current().strings[key] = value; Save(); }
 	}
 
-	/// <summary>file:// reads that file; http://HOST/PATH reads HOST/PATH under WWW_ROOT. A missing
-	/// file gives an error and empty text. The download is done when the object is made.</summary>
+	/// <summary>file:// reads that file; http://HOST/PATH reads HOST/PATH under WWW_ROOT, its %XX
+	/// escapes decoded as a web server does. A missing file gives an error and empty text. The
+	/// download is done when the object is made.</summary>
 	public class WWW
 	{
 		public readonly byte[] bytes = new byte[0];
@@ -116,7 +117,7 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			string root = Environment.GetEnvironmentVariable("WWW_ROOT") ?? Path.Combine(AppContext.BaseDirectory, "www");
-			string file = url.StartsWith("file://") ? url.Substring(7) : Path.Combine(root, url.Substring(url.IndexOf("://") + 3));
+			string file = url.StartsWith("file://") ? url.Substring(7) : Path.Combine(root, Uri.UnescapeDataString(url.Substring(url.IndexOf("://") + 3)));
 			if (!File.Exists(file))
 			{
 				error = "not found: " + url;
