@@ -190,7 +190,7 @@ public class Jobs : Run
 	[Fact]
 	public void Found_targets_open_their_site_full_width_or_a_comic_sequence()
 	{
-		PlayerPrefs.SetFloat("densityDpi", 320);
+		PlayerPrefs.SetFloat("densityDpi", 240);
 		const string Comic = "http://www.comic-site.example/";
 		foreach (var (code, link) in new[] { (2, Comic + "interactive"), (3, "http://www.heroine-site.example/interactive"), (4, Comic + "laserie"), (5, Comic + "radiorai2"), (20, Comic + "wow") })
 		{
@@ -199,7 +199,7 @@ public class Jobs : Run
 			Start("ar");
 			Do("found " + code, "frames 1");
 			Assert.Equal("web", LastScene);
-			WebView(link, 0, 0, 540, 816);
+			WebView(link, 0, 0, 720, 1088);
 		}
 		for (int code = 6; code <= 9; code++)
 		{

@@ -26,8 +26,8 @@ public class Rules : Run
 	}
 
 	[Theory]
-	[InlineData(241, 900)]
-	[InlineData(242, 600)]
+	[InlineData(239, 900)]
+	[InlineData(240, 600)]
 	[InlineData(320, 450)]
 	[InlineData(360, 300)]
 	public void The_web_view_rectangle_divides_by_the_density_band(int dpi, int width)

@@ -806,7 +806,7 @@ public class AreaMenu: MonoBehaviour {
 
 	public virtual void centratura_web(  int tipo ) {
 		float x = 1;
-		if ((densityDpi >= 242) && (densityDpi < 320)) {
+		if ((densityDpi >= 240) && (densityDpi < 320)) {
 			x = 1.5f;
 		}
 		if ((densityDpi >= 320) && (densityDpi < 360)) {
