@@ -212,6 +212,7 @@ public class AreaMenu: MonoBehaviour {
 
 
 	public virtual void read_data_umotion() {
+	dimensione_array_anim = 0;
 	read_data_pre_anim(0, "menu/copertina");
 	read_data_pre_anim(1, "menu/menu");
 	read_data_pre_anim(2, "menu/menu1");

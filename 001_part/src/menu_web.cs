@@ -228,6 +228,7 @@ public class menu_web : MonoBehaviour {
 	//esterne
 	
 	public virtual void read_data_umotion() { //riguarda la lettura dei file dell'umotion e inserisce i dati nei rispettivi array
+        dimensione_array_anim = 0;
         read_data_pre_anim(0, "menu/back"); 
         // The buffer is sized only after the pre-pass has summed every file's slot, so read_anim
         // must run after it and must use the same num and path.

@@ -168,9 +168,9 @@ public class menu_qrcode : MonoBehaviour
      //=============================================================================================================================
      public virtual void  read_data_umotion (){
 		
+		// Each call sizes the array anew from 0, so a reload reuses the same offsets.
+		dimensione_array_anim=0;
 		read_data_pre_anim(0,"menu/back");
-		// Reallocated on each call, but dimensione_array_anim only grows, so each reload makes the
-		// array larger and shifts the new offset past the old data.
 		vertex=new float[dimensione_array_anim];
 		read_anim(0,"menu/back");
 		
@@ -218,7 +218,7 @@ public class menu_qrcode : MonoBehaviour
 	
      public virtual void  Update (){
 		
-		// Holding the "a" key re-reads the data file every frame; see the growth note above.
+		// Holding the "a" key re-reads the data file every frame.
 		if(Input.GetKey("a")){
 		read_data_umotion();
 		}

@@ -172,6 +172,7 @@ public class sfoglia_semplice : MonoBehaviour {
 	
 	public virtual void read_data_umotion() {
 	 	
+	 dimensione_array_anim = 0;
 	 read_data_pre_anim(0,"menu/back");
 	 vertex = new float[dimensione_array_anim];
  

@@ -171,13 +171,13 @@ public class testo_qr : MonoBehaviour
 	private string an;
 	
 	/// <summary>
-	/// Sizes the shared vertex buffer from the header first, then fills it. Each call adds to
-	/// dimensione_array_anim, so calling it again (the A key in Update) allocates a larger buffer
-	/// and slot 0 keeps its old start offset.
+	/// Sizes the shared vertex buffer from the header first, then fills it. The size starts from 0
+	/// on each call, so calling it again (the A key in Update) gives a buffer of the same size.
 	/// </summary>
 	public virtual void read_data_umotion()
 	{
 
+		dimensione_array_anim=0;
 		read_data_pre_anim(0,"menu/back");
 		vertex = new float[dimensione_array_anim];	
 
