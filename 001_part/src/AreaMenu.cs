@@ -1822,7 +1822,7 @@ public class AreaMenu: MonoBehaviour {
 			posy = ((posy + posy_ini_area[n])-dimey);
 			level_s = RuntimeServices.op_Addition("", riga_testo_area[n]);
 			kkkkk = 0;
-			for (; kkkkk < 1000; kkkkk++) {
+			for (; kkkkk < 2000; kkkkk++) {
 				parola[kkkkk] = "";
 			}
 			codice = 0;

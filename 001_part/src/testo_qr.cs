@@ -1124,7 +1124,7 @@ public virtual void aggiorna_mesh_testo_area()
 			posy=posy+posy_ini_area[ridigo]-altezza_riga;
 			
 			level_s=""+riga_testo_area[ridigo];
-			for (n=0; n<1000; n++) parola[n]="";
+			for (n=0; n<2000; n++) parola[n]="";
 		
 			int dime_level=0; if (level_s!="") dime_level=level_s.Length;
 			
