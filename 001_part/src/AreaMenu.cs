@@ -1395,13 +1395,14 @@ public class AreaMenu: MonoBehaviour {
 	public virtual IEnumerator salva_texture_banner() {
 		WWW www2 = new WWW("http://www.publisher.example/app/banner.jpg");
 		yield return www2;
-		if ((www2.isDone)) {
+		if ((www2.isDone) && (string.IsNullOrEmpty(www2.error))) {
 			Texture2D myTexture = www2.texture;
 			byte[] bytes = myTexture.EncodeToPNG();
 			System.IO.File.WriteAllBytes(RuntimeServices.op_Addition(Application.persistentDataPath, "/img_base.png"), bytes);
 			PlayerPrefs.SetInt("registrata_foto", 12);
 			Debug.Log("registrataaa");
 			modificato_banner = 12;
+			carica_texture = 0;
 			StartCoroutine(aggiorna_banner_texture(12));
 		}
 	}
