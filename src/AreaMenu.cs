@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class AreaMenu: MonoBehaviour {
@@ -258,7 +257,7 @@ public class AreaMenu: MonoBehaviour {
 		object_animate[2].GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("menu/Materials/menu1", typeof(Material));
 		n = 0;
 		for (; n <= 2; n++) {
-			effetti[n] = (AudioSource)Instantiate((UnityEngine.Object)((AudioSource)((GameObject)UnityEngine.Resources.Load((RuntimeServices.op_Addition("audio/effetto_", n)), typeof(GameObject))).GetComponent(typeof(AudioSource))));
+			effetti[n] = (AudioSource)Instantiate((UnityEngine.Object)((AudioSource)((GameObject)UnityEngine.Resources.Load(("audio/effetto_" + n), typeof(GameObject))).GetComponent(typeof(AudioSource))));
 			effetti[n].transform.parent = transform;
 			effetti[n].transform.localPosition = new Vector3(0, 0, 0);
 		}
@@ -281,10 +280,10 @@ public class AreaMenu: MonoBehaviour {
 		if ((fase_menu == 13) && (aperto_web == 0)) {
 			xx = (centro_gui_x[136] - centro_gui_x[135]);
 			yy = Mathf.Abs((centro_gui_y[135] - centro_gui_y[136]));
-			dati_registrati[0] = GUI.TextField(new Rect(centro_gui_x[135], (risoluzione_y - centro_gui_y[135]), xx, yy), (RuntimeServices.op_Addition("", dati_registrati[0])));
+			dati_registrati[0] = GUI.TextField(new Rect(centro_gui_x[135], (risoluzione_y - centro_gui_y[135]), xx, yy), ("" + dati_registrati[0]));
 			xx = (centro_gui_x[138] - centro_gui_x[137]);
 			yy = Mathf.Abs((centro_gui_y[137] - centro_gui_y[138]));
-			dati_registrati[1] = GUI.TextField(new Rect(centro_gui_x[137], (risoluzione_y - centro_gui_y[137]), xx, yy), (RuntimeServices.op_Addition("", dati_registrati[1])));
+			dati_registrati[1] = GUI.TextField(new Rect(centro_gui_x[137], (risoluzione_y - centro_gui_y[137]), xx, yy), ("" + dati_registrati[1]));
 		}
 		if ((fase_menu == 25) && (aperto_web == 0)) {
 			n = 0;
@@ -292,9 +291,9 @@ public class AreaMenu: MonoBehaviour {
 				xx = (centro_gui_x[(136 + (n * 2))] - centro_gui_x[(135 + (n * 2))]);
 				yy = Mathf.Abs((centro_gui_y[(135 + (n * 2))] - centro_gui_y[(136 + (n * 2))]));
 				if ((n <= 1)) {
-					dati_registrati[n] = GUI.TextField(new Rect(centro_gui_x[(135 + (n * 2))], (risoluzione_y - centro_gui_y[(135 + (n * 2))]), xx, yy), (RuntimeServices.op_Addition("", dati_registrati[n])));
+					dati_registrati[n] = GUI.TextField(new Rect(centro_gui_x[(135 + (n * 2))], (risoluzione_y - centro_gui_y[(135 + (n * 2))]), xx, yy), ("" + dati_registrati[n]));
 				}
-				if ((n >= 2) && GUI.Button(new Rect(centro_gui_x[(135 + (n * 2))], (risoluzione_y - centro_gui_y[(135 + (n * 2))]), xx, yy), (RuntimeServices.op_Addition("", dati_registrati[n])))) {
+				if ((n >= 2) && GUI.Button(new Rect(centro_gui_x[(135 + (n * 2))], (risoluzione_y - centro_gui_y[(135 + (n * 2))]), xx, yy), ("" + dati_registrati[n]))) {
 					menu_tendina = n;
 					fase_menu = 24;
 				}
@@ -533,7 +532,7 @@ public class AreaMenu: MonoBehaviour {
 		}
 		attivo_ingresso = 0;
 		if ((fase_menu == 4)) {
-			post_link = (RuntimeServices.op_Addition("", PlayerPrefs.GetString("post_link")));
+			post_link = ("" + PlayerPrefs.GetString("post_link"));
 			n = 0;
 			for (; n < 900; n++) {
 				str[n] = "";
@@ -551,7 +550,7 @@ public class AreaMenu: MonoBehaviour {
 			}
 		}
 		if ((fase_menu == 3)) {
-			post_link = (RuntimeServices.op_Addition("", PlayerPrefs.GetString("post_link")));
+			post_link = ("" + PlayerPrefs.GetString("post_link"));
 			n = 0;
 			for (; n < 900; n++) {
 				str[n] = "";
@@ -609,7 +608,7 @@ public class AreaMenu: MonoBehaviour {
 		for (; n <= 3; n++) {
 			if ((pulsante_click2[200] == 1) && (fase_menu == (6 + n))) {
 				fase_menu = (16 + n);
-				piano_foto.GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load(RuntimeServices.op_Addition("TAG_materiale/immagini_zoom_HISTORY/Materials/", (object)(1 + n)), typeof(Material));
+				piano_foto.GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("TAG_materiale/immagini_zoom_HISTORY/Materials/" + (1 + n), typeof(Material));
 			}
 		}
 		if ((pulsante_click2[121] == 1) && (fase_menu == 11)) {
@@ -761,14 +760,14 @@ public class AreaMenu: MonoBehaviour {
 		if ((pulsante_click2[121] == 1) && (fase_menu == 10)) {
 			che_menu_premuto = fase_menu;
 			fase_menu = 13;
-			WWW hs_get = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/users/", System.Uri.EscapeDataString(dati_registrati[0])), ".txt"));
+			WWW hs_get = new WWW("http://www.publisher.example/app/users/" + System.Uri.EscapeDataString(dati_registrati[0]) + ".txt");
 			yield return hs_get;
 			if ((hs_get.isDone) && (string.IsNullOrEmpty(hs_get.error))) {
 				string asset2 = "";
 				asset2 = hs_get.text;
 				if ((asset2 == dati_registrati[1])) {
 					PlayerPrefs.SetInt("sito_web_esterno", 1);
-					PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", System.Uri.EscapeDataString(dati_registrati[0])), "&passw="), System.Uri.EscapeDataString(dati_registrati[1])));
+					PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/index_interactive_login.php?email=" + System.Uri.EscapeDataString(dati_registrati[0]) + "&passw=" + System.Uri.EscapeDataString(dati_registrati[1]));
 					centratura_web(0);
 				}
 			}
@@ -783,14 +782,14 @@ public class AreaMenu: MonoBehaviour {
 		if ((pulsante_click2[133] == 1) && (fase_menu == 13)) {
 			salva_iphone();
 			PlayerPrefs.SetInt("sito_web_esterno", 1);
-			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/index_interactive_login.php?email=", System.Uri.EscapeDataString(dati_registrati[0])), "&passw="), System.Uri.EscapeDataString(dati_registrati[1])));
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/index_interactive_login.php?email=" + System.Uri.EscapeDataString(dati_registrati[0]) + "&passw=" + System.Uri.EscapeDataString(dati_registrati[1]));
 			centratura_web(0);
 		}
 		if ((pulsante_click2[145] == 1) && (fase_menu == 25)) {
 			che_menu_premuto = fase_menu;
 			salva_iphone();
 			PlayerPrefs.SetInt("sito_web_esterno", 1);
-			PlayerPrefs.SetString("sito_web_esterno_link", RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.publisher.example/app/areainterattiva_registrazione.php?email=", System.Uri.EscapeDataString(dati_registrati[0])), "&passw="), System.Uri.EscapeDataString(dati_registrati[1])), "&sesso="), System.Uri.EscapeDataString(dati_registrati[2])), "&eta="), System.Uri.EscapeDataString(dati_registrati[3])), "&provincia="), System.Uri.EscapeDataString(dati_registrati[4])));
+			PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/areainterattiva_registrazione.php?email=" + System.Uri.EscapeDataString(dati_registrati[0]) + "&passw=" + System.Uri.EscapeDataString(dati_registrati[1]) + "&sesso=" + System.Uri.EscapeDataString(dati_registrati[2]) + "&eta=" + System.Uri.EscapeDataString(dati_registrati[3]) + "&provincia=" + System.Uri.EscapeDataString(dati_registrati[4]));
 			centratura_web(0);
 		}
 		if ((pulsante_click2[134] == 1) && (fase_menu == 13)) {
@@ -1309,7 +1308,7 @@ public class AreaMenu: MonoBehaviour {
 						v_float2 = Mathf.Abs((pos_y_click0[n] - pos_y_click1[n]));
 						if ((Mathf.Abs((touch_rx[x] - xx)) < (v_float*0.5f)) && (Mathf.Abs((touch_ry[x] - yy)) < (v_float2*0.5f)))	{
 							if ((click_eseguito == 1)) {
-								Debug.Log(RuntimeServices.op_Addition("qua  ", (object)n));
+								Debug.Log("qua  " + n);
 								pulsante_click2[n] = 3;
 								if ((n == 121)) 							if ((fase_menu == 11) || (fase_menu == 12)) 							attiva_caricamento = 1;
 								if ((n != 209) && (n != 210)) 							{
@@ -1359,13 +1358,13 @@ public class AreaMenu: MonoBehaviour {
 		if ((string.IsNullOrEmpty(www.error)) && (www.isDone)) {
 			livello_testo = www.text;
 			v_int = livello_testo.Length;
-			Debug.Log(RuntimeServices.op_Addition("", livello_testo));
+			Debug.Log("" + livello_testo);
 			int j = 0;
 			int k = 0;
 			while ((k < v_int)) {
 				level_s = livello_testo.Substring(k, 1);
 				if ((level_s != "#")) {
-					v_linea[j] = RuntimeServices.op_Addition(v_linea[j], level_s);
+					v_linea[j] = v_linea[j] + level_s;
 				}
 				else {
 				j = (j + 1);
@@ -1374,7 +1373,7 @@ public class AreaMenu: MonoBehaviour {
 			}
 		}
 		codice_lettura_banner = PlayerPrefs.GetInt("codice_lettura_banner");
-		Debug.Log(RuntimeServices.op_Addition("codice_lettura_banner  ", (object)codice_lettura_banner));
+		Debug.Log("codice_lettura_banner  " + codice_lettura_banner);
 		if ((v_linea[0] != "")) {
 			v_int = System.Convert.ToInt32(v_linea[0]);
 			if ((v_int != codice_lettura_banner)) {
@@ -1384,8 +1383,8 @@ public class AreaMenu: MonoBehaviour {
 				n = 1;
 				for (; n <= 12; ) {
 					che_banner_link[n] = v_linea[n];
-					PlayerPrefs.SetString(RuntimeServices.op_Addition("che_banner_link_", (object)n), che_banner_link[n]);
-					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)n, "  "), che_banner_link[n]));
+					PlayerPrefs.SetString("che_banner_link_" + n, che_banner_link[n]);
+					Debug.Log(n + "  " + che_banner_link[n]);
 					n = (n + 1);
 				}
 			}
@@ -1398,7 +1397,7 @@ public class AreaMenu: MonoBehaviour {
 		if ((www2.isDone) && (string.IsNullOrEmpty(www2.error))) {
 			Texture2D myTexture = www2.texture;
 			byte[] bytes = myTexture.EncodeToPNG();
-			System.IO.File.WriteAllBytes(RuntimeServices.op_Addition(Application.persistentDataPath, "/img_base.png"), bytes);
+			System.IO.File.WriteAllBytes(Application.persistentDataPath + "/img_base.png", bytes);
 			PlayerPrefs.SetInt("registrata_foto", 12);
 			Debug.Log("registrataaa");
 			modificato_banner = 12;
@@ -1411,7 +1410,7 @@ public class AreaMenu: MonoBehaviour {
 		registrata_foto_banner = PlayerPrefs.GetInt("registrata_foto");
 		if ((registrata_foto_banner == 12 || tipo == 12)) if ((carica_texture == 0)) {
 			carica_texture = 11;
-			WWW www3 = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Application.persistentDataPath), "/img_base.png"));
+			WWW www3 = new WWW("file://" + Application.persistentDataPath + "/img_base.png");
 			yield return www3;
 			if ((www3.isDone)) banner.GetComponent<Renderer>().material.mainTexture = (Texture)www3.texture;
 		}
@@ -1420,14 +1419,14 @@ public class AreaMenu: MonoBehaviour {
 	public virtual void carica_iphone() {
 		n = 0;
 		for (; n <= 8; n++) {
-			dati_registrati[n] = PlayerPrefs.GetString(RuntimeServices.op_Addition("dati_registrati_", (object)n));
+			dati_registrati[n] = PlayerPrefs.GetString("dati_registrati_" + n);
 		}
 	}
 
 	public virtual void salva_iphone() {
 		n = 0;
 		for (; n <= 8; n++) {
-			PlayerPrefs.SetString(RuntimeServices.op_Addition("dati_registrati_", (object)n), dati_registrati[n]);
+			PlayerPrefs.SetString("dati_registrati_" + n, dati_registrati[n]);
 		}
 	}
 	public virtual void crea_testo() {
@@ -1677,7 +1676,7 @@ public class AreaMenu: MonoBehaviour {
 		case 65533:
 			break;
 		default:
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)num, "  "), str2));
+			Debug.Log(num + "  " + str2);
 			break;
 		}
 		if ((((num == 8364) )))         v_int = 51; else 
@@ -1721,7 +1720,7 @@ public class AreaMenu: MonoBehaviour {
 			spazio_lettera = 0;
 			posx = (posx_ini[n] + dimex);
 			posy = posy_ini[n];
-			level_s = RuntimeServices.op_Addition("", riga_testo[n]);
+			level_s = "" + riga_testo[n];
 			lunghezza = 0;
 			if ((level_s != "")) 			lunghezza = (level_s).Length;
 			if ((riga_testo_allineamento[n] == 1)) {
@@ -1821,7 +1820,7 @@ public class AreaMenu: MonoBehaviour {
 			spazio_lettera = 0;
 			posx = posx_ini_area[n];
 			posy = ((posy + posy_ini_area[n])-dimey);
-			level_s = RuntimeServices.op_Addition("", riga_testo_area[n]);
+			level_s = "" + riga_testo_area[n];
 			kkkkk = 0;
 			for (; kkkkk < 2000; kkkkk++) {
 				parola[kkkkk] = "";
@@ -1838,7 +1837,7 @@ public class AreaMenu: MonoBehaviour {
 					j = (j + 1);
 				}
 				else {
-				parola[j] = RuntimeServices.op_Addition(parola[j], lettera);
+				parola[j] = parola[j] + lettera;
 				}
 				kkk = (kkk + 1);
 			}
@@ -1847,11 +1846,11 @@ public class AreaMenu: MonoBehaviour {
 			j2 = 0;
 			for (; j2 <= j; j2++) {
 				parola_dime[j2] = 0;
-				caca2 = RuntimeServices.op_Addition(parola[j2], "");
+				caca2 = parola[j2] + "";
 				if ((caca2 != " ")) {
 					kkkk = 0;
 					for (; kkkk < caca2.Length; kkkk++) {
-						lettera = RuntimeServices.op_Addition("", (caca2).Substring(kkkk, 1));
+						lettera = "" + (caca2).Substring(kkkk, 1);
 						che_lettera(lettera);
 						parola_dime[j2] = (parola_dime[j2] + (dime_str[v_int]/32.0f)*dimex);
 					}
@@ -1863,7 +1862,7 @@ public class AreaMenu: MonoBehaviour {
 			float he = 1;
 			kkk = 0;
 			while ((kkk <= j)) {
-				caca1 = RuntimeServices.op_Addition(parola[kkk], "");
+				caca1 = parola[kkk] + "";
 				he = 1;
 				if ((fase_menu == 5) && (kkk <= 6)) 			he = 1.5f;
 				if ((fase_menu == 6) && (kkk <= 0)) 			he = 1.5f;
@@ -1897,7 +1896,7 @@ public class AreaMenu: MonoBehaviour {
 					if ((caca1 != "$")) {
 						kkkk = 0;
 						for (; kkkk < caca1.Length; kkkk++) {
-							lettera = RuntimeServices.op_Addition("", (caca1).Substring(kkkk, 1));
+							lettera = "" + (caca1).Substring(kkkk, 1);
 							che_lettera(lettera);
 							caca = v_int;
 							v_float = (dime_str[v_int]/32.0f)*dimex;
@@ -2014,7 +2013,7 @@ public class AreaMenu: MonoBehaviour {
 					if ((fase_menu == 4) && (aumento_banner == 2)) {
 						s = che_banner_link[12];
 					}
-					Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("link ", s), " | "), (object)fase_menu), "  "), (object)aumento_banner));
+					Debug.Log("link " + s + " | " + fase_menu + "  " + aumento_banner);
 					PlayerPrefs.SetInt("sito_web_esterno", 1);
 					PlayerPrefs.SetString("sito_web_esterno_link", s);
 					che_menu_premuto = fase_menu;
@@ -2041,13 +2040,13 @@ public class AreaMenu: MonoBehaviour {
 		if ((caca == "")) {
 			n = 1;
 			for (; n <= 12; n++) {
-				PlayerPrefs.SetString(RuntimeServices.op_Addition("che_banner_link_", (object)n), che_banner_link[n]);
+				PlayerPrefs.SetString("che_banner_link_" + n, che_banner_link[n]);
 			}
 		}
 		else {
 		n = 1;
 		for (; n <= 12; n++) {
-			che_banner_link[n] = PlayerPrefs.GetString(RuntimeServices.op_Addition("che_banner_link_", (object)n));
+			che_banner_link[n] = PlayerPrefs.GetString("che_banner_link_" + n);
 		}
 		}
 	}
