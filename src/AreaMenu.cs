@@ -226,38 +226,38 @@ public class AreaMenu: MonoBehaviour {
 	}
 
 	public virtual void Start() {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		android_attivo = 0;
 		ios_attivo = 0;
 		read_data_umotion();
 		carica_iphone();
-		object_animate[0] = (GameObject)Instantiate((UnityEngine.Object)(GameObject)UnityEngine.Resources.Load("rif_vari/quad3", typeof(GameObject)));
+		object_animate[0] = (GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 		create_static_object(0);
 		play_anim(0, 0, 100, 0, 7, 0, 20, 1.0f);
 		object_animate[0].name = "copertina";
 		object_animate[0].transform.parent = transform;
 		object_animate[0].transform.localPosition = new Vector3(0, 0, 2);
 		object_animate[0].transform.localEulerAngles = new Vector3(0, 0, 0);
-		object_animate[0].GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("menu/Materials/copertina", typeof(Material));
-		object_animate[1] = (GameObject)Instantiate((UnityEngine.Object)(GameObject)UnityEngine.Resources.Load("rif_vari/quad3", typeof(GameObject)));
+		object_animate[0].GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("menu/Materials/copertina", typeof(Material));
+		object_animate[1] = (GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 		create_static_object(1);
 		play_anim(1, 0, 100, 0, 7, 0, 10, 1.0f);
 		object_animate[1].name = "menu";
 		object_animate[1].transform.parent = transform;
 		object_animate[1].transform.localPosition = new Vector3(0, 0, 2);
 		object_animate[1].transform.localEulerAngles = new Vector3(0, 0, 0);
-		object_animate[1].GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("menu/Materials/menu", typeof(Material));
-		object_animate[2] = (GameObject)Instantiate((UnityEngine.Object)(GameObject)UnityEngine.Resources.Load("rif_vari/quad3", typeof(GameObject)));
+		object_animate[1].GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("menu/Materials/menu", typeof(Material));
+		object_animate[2] = (GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 		create_static_object(2);
 		play_anim(2, 0, 100, 0, 7, 0, 10, 1.0f);
 		object_animate[2].name = "menu1";
 		object_animate[2].transform.parent = transform;
 		object_animate[2].transform.localPosition = new Vector3(0, 0, 1.99f);
 		object_animate[2].transform.localEulerAngles = new Vector3(0, 0, 0);
-		object_animate[2].GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("menu/Materials/menu1", typeof(Material));
+		object_animate[2].GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("menu/Materials/menu1", typeof(Material));
 		n = 0;
 		for (; n <= 2; n++) {
-			effetti[n] = (AudioSource)Instantiate((UnityEngine.Object)((AudioSource)((GameObject)UnityEngine.Resources.Load(("audio/effetto_" + n), typeof(GameObject))).GetComponent(typeof(AudioSource))));
+			effetti[n] = (AudioSource)Instantiate(((GameObject)Resources.Load("audio/effetto_" + n, typeof(GameObject))).GetComponent(typeof(AudioSource)));
 			effetti[n].transform.parent = transform;
 			effetti[n].transform.localPosition = new Vector3(0, 0, 0);
 		}
@@ -446,8 +446,8 @@ public class AreaMenu: MonoBehaviour {
 				}
 			}
 			int x, y;
-			x = default(int);
-			y = default(int);
+			x = 0;
+			y = 0;
 			yy = (((risoluzione_y*0.5f) - (risoluzione_y*0.3f)) + scroll_tendina);
 			yy2 = (risoluzione_y*0.1f);
 			xx = (risoluzione_x*0.1f);
@@ -477,7 +477,7 @@ public class AreaMenu: MonoBehaviour {
 			}
 		}
 		int chiocciola_trovata;
-		chiocciola_trovata = default(int);
+		chiocciola_trovata = 0;
 		n = 0;
 		for (; n < (dati_registrati[0]).Length; n++) {
 			if ((((dati_registrati[0]).Substring(n, 1) == "@"))) {
@@ -602,13 +602,13 @@ public class AreaMenu: MonoBehaviour {
 		}
 		if ((pulsante_click2[208] == 1) && (fase_menu == 5)) {
 			fase_menu = 15;
-			piano_foto.GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("TAG_materiale/immagini_zoom_HISTORY/Materials/0", typeof(Material));
+			piano_foto.GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("TAG_materiale/immagini_zoom_HISTORY/Materials/0", typeof(Material));
 		}
 		n = 0;
 		for (; n <= 3; n++) {
 			if ((pulsante_click2[200] == 1) && (fase_menu == (6 + n))) {
 				fase_menu = (16 + n);
-				piano_foto.GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("TAG_materiale/immagini_zoom_HISTORY/Materials/" + (1 + n), typeof(Material));
+				piano_foto.GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("TAG_materiale/immagini_zoom_HISTORY/Materials/" + (1 + n), typeof(Material));
 			}
 		}
 		if ((pulsante_click2[121] == 1) && (fase_menu == 11)) {
@@ -828,18 +828,18 @@ public class AreaMenu: MonoBehaviour {
 		if ((tipo == 1)) {
 			v_int = 0;
 			PlayerPrefs.SetInt("sito_web_x0", v_int);
-			v_int = (int)((Mathf.Abs(((float)Screen.width))/x));
+			v_int = (int)((Mathf.Abs(Screen.width)/x));
 			PlayerPrefs.SetInt("sito_web_x1", v_int);
 			v_int = 0;
 			PlayerPrefs.SetInt("sito_web_y0", v_int);
-			v_int = (int)((Mathf.Abs((((float)Screen.height)*0.85f))/x));
+			v_int = (int)((Mathf.Abs((Screen.height*0.85f))/x));
 			PlayerPrefs.SetInt("sito_web_y1", v_int);
 		}
 	}
 
 	public virtual void controllo_risoluzione() {
-		risoluzione_x = ((float)Screen.width);
-		risoluzione_y = ((float)Screen.height);
+		risoluzione_x = Screen.width;
+		risoluzione_y = Screen.height;
 		if (!(risoluzione_y <= risoluzione_x)) {
 			xx = risoluzione_x;
 			spostamento_sx = ((((risoluzione_x/risoluzione_y) - 0.75f))*-50);
@@ -870,7 +870,7 @@ public class AreaMenu: MonoBehaviour {
 	}
 
 	public virtual void read_data_pre_anim(  int num, string path2 ) {
-		asset = (TextAsset)UnityEngine.Resources.Load(path2, typeof(TextAsset));
+		asset = (TextAsset)Resources.Load(path2, typeof(TextAsset));
 		divisore = 100000;
 		sr = new System.IO.StreamReader(new System.IO.MemoryStream(asset.bytes));
 		level_s = sr.ReadLine();
@@ -886,7 +886,7 @@ public class AreaMenu: MonoBehaviour {
 	}
 
 	public virtual void read_anim(  int num, string path2 ) {
-		asset = (TextAsset)UnityEngine.Resources.Load(path2, typeof(TextAsset));
+		asset = (TextAsset)Resources.Load(path2, typeof(TextAsset));
 		divisore = 100000;
 		sr = new System.IO.StreamReader(new System.IO.MemoryStream(asset.bytes));
 		level_s = sr.ReadLine();
@@ -1412,7 +1412,7 @@ public class AreaMenu: MonoBehaviour {
 			carica_texture = 11;
 			WWW www3 = new WWW("file://" + Application.persistentDataPath + "/img_base.png");
 			yield return www3;
-			if ((www3.isDone)) banner.GetComponent<Renderer>().material.mainTexture = (Texture)www3.texture;
+			if ((www3.isDone)) banner.GetComponent<Renderer>().material.mainTexture = www3.texture;
 		}
 	}
 
@@ -1430,7 +1430,7 @@ public class AreaMenu: MonoBehaviour {
 		}
 	}
 	public virtual void crea_testo() {
-		testo_3d = (GameObject)Instantiate((UnityEngine.Object)(GameObject)UnityEngine.Resources.Load("rif_vari/quad3", typeof(GameObject)));
+		testo_3d = (GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 		MeshFilter mf = (MeshFilter)testo_3d.GetComponent(typeof(MeshFilter));
 		Mesh mesh = mf.mesh;
 		int max_ver = 300;max_vert = ((max_ver + 1)*4);
@@ -1465,14 +1465,14 @@ public class AreaMenu: MonoBehaviour {
 		mesh.triangles = triangles;
 		mesh.RecalculateNormals();
 		mesh.RecalculateBounds();
-		testo_3d.GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("menu/Materials/font_carlo", typeof(Material));
+		testo_3d.GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("menu/Materials/font_carlo", typeof(Material));
 		testo_3d.name = "testo_3d";
 		testo_3d.transform.localPosition = new Vector3(0, 0, 1.98f);
 		testo_3d.transform.parent = transform;
 		testo_3d.GetComponent<Renderer>().sharedMaterial.renderQueue = 3900;
 	}
 	public virtual void crea_testo_area() {
-		testo_3d_area = (GameObject)Instantiate((UnityEngine.Object)(GameObject)UnityEngine.Resources.Load("rif_vari/quad3", typeof(GameObject)));
+		testo_3d_area = (GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 		MeshFilter mf = (MeshFilter)testo_3d_area.GetComponent(typeof(MeshFilter));
 		Mesh mesh = mf.mesh;
 		int max_ver = 6000;max_vert = ((max_ver + 1)*4);
@@ -1507,7 +1507,7 @@ public class AreaMenu: MonoBehaviour {
 		mesh.triangles = triangles;
 		mesh.RecalculateNormals();
 		mesh.RecalculateBounds();
-		testo_3d_area.GetComponent<Renderer>().sharedMaterial = (Material)UnityEngine.Resources.Load("menu/Materials/font_carlo", typeof(Material));
+		testo_3d_area.GetComponent<Renderer>().sharedMaterial = (Material)Resources.Load("menu/Materials/font_carlo", typeof(Material));
 		testo_3d_area.name = "testo_3d_area";
 		testo_3d_area.transform.localPosition = new Vector3(0, 0, 1.98f);
 		testo_3d_area.transform.parent = transform;
@@ -1515,7 +1515,7 @@ public class AreaMenu: MonoBehaviour {
 	}
 	public virtual void leggi_dati_font() {
 		int num_lettera;
-		asset = (TextAsset)UnityEngine.Resources.Load("menu/font_carlo", typeof(TextAsset));
+		asset = (TextAsset)Resources.Load("menu/font_carlo", typeof(TextAsset));
 		sr = new System.IO.StreamReader(new System.IO.MemoryStream(asset.bytes));
 		num_lettera = 0;
 		for (; num_lettera <= 511; num_lettera++) {

@@ -15,7 +15,7 @@ public class menu_ar : MonoBehaviour
 	public void Start (){
 		
 		for(int k=0; k<=2; k++){
-			effetti[k]=(AudioSource) Instantiate((AudioSource)((GameObject) Resources.Load("audio/effetto_"+k, typeof(GameObject))).GetComponent(typeof(AudioSource)));
+			effetti[k]=(AudioSource) Instantiate(((GameObject) Resources.Load("audio/effetto_"+k, typeof(GameObject))).GetComponent(typeof(AudioSource)));
 			effetti[k].transform.parent=transform;
 			effetti[k].transform.localPosition=new Vector3(0,0,0);
 		}

@@ -185,7 +185,7 @@ public class menu_qrcode : MonoBehaviour
 		
 		 read_data_umotion();
 		 
-			object_animate[0]=(GameObject)Instantiate((GameObject)Resources.Load("rif_vari/quad3", typeof(GameObject)));
+			object_animate[0]=(GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 			
 			create_static_object(0);
 			play_anim(0,//int num,

@@ -242,7 +242,7 @@ public class menu_web : MonoBehaviour {
 	}
 	//questa funzione viene chiamata la prima volta che viene chiamato il file
 	public virtual void  Start () { //riguarda le impostazioni del gioco
-		Screen.sleepTimeout = (-1); 
+		Screen.sleepTimeout = SleepTimeout.NeverSleep; 
 		
 		android_attivo = 0; 
 		ios_attivo = 0;
@@ -250,7 +250,7 @@ public class menu_web : MonoBehaviour {
         read_data_umotion();
  
  
-        object_animate[0] = (GameObject)Instantiate((GameObject)Resources.Load("rif_vari/quad3", typeof(GameObject)));
+        object_animate[0] = (GameObject)Instantiate(Resources.Load("rif_vari/quad3", typeof(GameObject)));
 		create_static_object(0);
 		play_anim(0,0,100,0,7,0,10,1.0f);		
 		object_animate[0].name = "back"; 

@@ -210,7 +210,7 @@ public class sfoglia_semplice : MonoBehaviour {
 	 object_animate[0].renderer.sharedMaterial    = (Material)Resources.Load("menu/Materials/back",typeof(Material) );
  
 for (n=0;n<=2;n++){  
- effetti[n] = (AudioSource)Instantiate ((AudioSource)((GameObject)Resources.Load("audio/effetto_"+n,typeof(GameObject))).GetComponent(typeof(AudioSource))); 
+ effetti[n] = (AudioSource)Instantiate (((GameObject)Resources.Load("audio/effetto_"+n,typeof(GameObject))).GetComponent(typeof(AudioSource))); 
  effetti[n].transform.parent = this.transform; 
  effetti[n].transform.localPosition = new Vector3(0,0,0);  
 

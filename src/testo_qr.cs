@@ -224,7 +224,7 @@ read_data_umotion();
 		// gestione_click_pulsanti.
 		while (n<=2)
 		{
-			effetti[n] = (AudioSource) Instantiate(((AudioSource)((GameObject) Resources.Load( "audio/effetto_"+n, typeof( GameObject ) )).GetComponent( typeof( AudioSource ) ) ));
+			effetti[n] = (AudioSource) Instantiate(((GameObject) Resources.Load( "audio/effetto_"+n, typeof( GameObject ) )).GetComponent( typeof( AudioSource ) ) );
 			effetti[n].transform.parent = transform;
 			effetti[n].transform.localPosition = new Vector3( 0,0,0 );
 			n++;

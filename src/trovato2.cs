@@ -94,9 +94,9 @@ public class trovato2 :MonoBehaviour {
 		float k = 1;
 		
 		// Dividing by k turns pixels into density-scaled units: 1080 px at 300 dpi gives 720.
-		if (densityDpi >= (float)(240) && densityDpi < (float)(320)) k = 1.5f;
-		if (densityDpi >= (float)(320) && densityDpi < (float)(360)) k = 2.0f;
-		if (densityDpi >= (float)(360)) k = 3.0f;
+		if (densityDpi >= 240 && densityDpi < 320) k = 1.5f;
+		if (densityDpi >= 320 && densityDpi < 360) k = 2.0f;
+		if (densityDpi >= 360) k = 3.0f;
 
 		v_int = 0 ;
 		PlayerPrefs.SetInt("sito_web_x0", v_int);
