@@ -1700,8 +1700,8 @@ public class AreaMenu: MonoBehaviour {
 		float spazio_lettera;
 		float dimex = 0.38f;
 		float dimey = (dimex*1.25f);
-		float cacode;
-		float pippo = 9f;
+		float contax;
+		float contay = 9f;
 		int codice;
 		int lunghezza;
 		numero = 0;
@@ -1742,8 +1742,8 @@ public class AreaMenu: MonoBehaviour {
 				v_float = (dime_str[v_int]/32.0f)*dimex;
 				v_int = (codice/16);
 				v_int2 = (codice - (v_int*16));
-				cacode = (v_int2 + (c_alfabeto*16));
-				pippo = (15 - v_int);
+				contax = (v_int2 + (c_alfabeto*16));
+				contay = (15 - v_int);
 				posx = (posx + spazio_lettera);
 				spazio_lettera = v_float;
 				pp = (numero*4);
@@ -1763,10 +1763,10 @@ public class AreaMenu: MonoBehaviour {
 				new_colors[(1 + (numero*4))] = new Color(c_red, c_green, c_blu, alpha);
 				new_colors[(2 + (numero*4))] = new Color(c_red, c_green, c_blu, alpha);
 				new_colors[(3 + (numero*4))] = new Color(c_red, c_green, c_blu, alpha);
-				new_uv[pp] = new Vector2(((cacode + 0.01f)*0.03125f), ((pippo + 0.01f)*0.071428575f));
-				new_uv[(pp + 1)] = new Vector2(((cacode + 0.01f)*0.03125f), ((pippo + 0.99f)*0.071428575f));
-				new_uv[(pp + 2)] = new Vector2(((cacode + 0.99f)*0.03125f), ((pippo + 0.99f)*0.071428575f));
-				new_uv[(pp + 3)] = new Vector2(((cacode + 0.99f)*0.03125f), ((pippo + 0.01f)*0.071428575f));
+				new_uv[pp] = new Vector2(((contax + 0.01f)*0.03125f), ((contay + 0.01f)*0.071428575f));
+				new_uv[(pp + 1)] = new Vector2(((contax + 0.01f)*0.03125f), ((contay + 0.99f)*0.071428575f));
+				new_uv[(pp + 2)] = new Vector2(((contax + 0.99f)*0.03125f), ((contay + 0.99f)*0.071428575f));
+				new_uv[(pp + 3)] = new Vector2(((contax + 0.99f)*0.03125f), ((contay + 0.01f)*0.071428575f));
 				numero = (numero + 1);
 				kkkkk = (kkkkk + 1);
 			}
@@ -1787,10 +1787,10 @@ public class AreaMenu: MonoBehaviour {
 		float spazio_lettera;
 		float dimex = 0.3f;
 		float dimey = (dimex*1.4f);
-		float cacode;
-		float pippo = 9f;
-		int caca = -1;
-		int codice;
+		float contax;
+		float contay = 9f;
+		int codice = -1;
+		int lunghezza;
 		numero = 0;
 		spazio_lettera = 0;
 		int kkk;
@@ -1825,13 +1825,13 @@ public class AreaMenu: MonoBehaviour {
 			for (; kkkkk < 2000; kkkkk++) {
 				parola[kkkkk] = "";
 			}
-			codice = 0;
-			if ((level_s != "")) 			codice = (level_s).Length;
+			lunghezza = 0;
+			if ((level_s != "")) 			lunghezza = (level_s).Length;
 			c_alfabeto = 0;
 			spazio_lettera = 0;
 			int j = 0;
 			kkk = 0;
-			while ((kkk < codice)) {
+			while ((kkk < lunghezza)) {
 				lettera = (level_s).Substring(kkk, 1);
 				if ((lettera == " ")) {
 					j = (j + 1);
@@ -1841,16 +1841,16 @@ public class AreaMenu: MonoBehaviour {
 				}
 				kkk = (kkk + 1);
 			}
-			string caca2 = "";
+			string parola_da_misurare = "";
 			int j2;
 			j2 = 0;
 			for (; j2 <= j; j2++) {
 				parola_dime[j2] = 0;
-				caca2 = parola[j2] + "";
-				if ((caca2 != " ")) {
+				parola_da_misurare = parola[j2] + "";
+				if ((parola_da_misurare != " ")) {
 					kkkk = 0;
-					for (; kkkk < caca2.Length; kkkk++) {
-						lettera = "" + (caca2).Substring(kkkk, 1);
+					for (; kkkk < parola_da_misurare.Length; kkkk++) {
+						lettera = "" + (parola_da_misurare).Substring(kkkk, 1);
 						che_lettera(lettera);
 						parola_dime[j2] = (parola_dime[j2] + (dime_str[v_int]/32.0f)*dimex);
 					}
@@ -1858,29 +1858,29 @@ public class AreaMenu: MonoBehaviour {
 			}
 			posy_limite_area[n] = (posy_limite_area[n] + (dimey*1.2f));
 			posx_limite_area[n] = (posx_limite_area[n] - dimex);
-			string caca1 = "";
-			float he = 1;
+			string parola_corrente = "";
+			float ingrandimento = 1;
 			kkk = 0;
 			while ((kkk <= j)) {
-				caca1 = parola[kkk] + "";
-				he = 1;
-				if ((fase_menu == 5) && (kkk <= 6)) 			he = 1.5f;
-				if ((fase_menu == 6) && (kkk <= 0)) 			he = 1.5f;
-				if ((fase_menu == 7) && (kkk <= 1)) 			he = 1.5f;
-				if ((fase_menu == 8) && (kkk <= 1)) 			he = 1.5f;
-				if ((fase_menu == 9) && (kkk <= 2)) 			he = 1.35f;
-				dimex = ((0.38f*riga_dime_area[n])*he);
+				parola_corrente = parola[kkk] + "";
+				ingrandimento = 1;
+				if ((fase_menu == 5) && (kkk <= 6)) 			ingrandimento = 1.5f;
+				if ((fase_menu == 6) && (kkk <= 0)) 			ingrandimento = 1.5f;
+				if ((fase_menu == 7) && (kkk <= 1)) 			ingrandimento = 1.5f;
+				if ((fase_menu == 8) && (kkk <= 1)) 			ingrandimento = 1.5f;
+				if ((fase_menu == 9) && (kkk <= 2)) 			ingrandimento = 1.35f;
+				dimex = ((0.38f*riga_dime_area[n])*ingrandimento);
 				dimey = (dimex*1.4f);
 				v_float = (posx + parola_dime[kkk]);
-				if ((v_float > posx_limite_area[n]) || (caca1 == "#"))				{
+				if ((v_float > posx_limite_area[n]) || (parola_corrente == "#"))				{
 				posy = (posy - (dimey*1.7f));
 				posx = posx_ini_area[n];
 				spazio_lettera = 0;
 				v_float = 0;
 				}
-				if ((caca1 != "#")) 
+				if ((parola_corrente != "#")) 
 				posx = (posx + ((dime_str[32]/32.0f)*dimex));
-				if ((caca1 != "") && (posy > (posy_limite_area[n] - 0.2f)) && (caca1 != "#")) {
+				if ((parola_corrente != "") && (posy > (posy_limite_area[n] - 0.2f)) && (parola_corrente != "#")) {
 					alpha = 1;
 					v_float2 = (posy - posy_limite_area[n]);
 					if ((!((v_float2 >= 0)))) {
@@ -1888,22 +1888,22 @@ public class AreaMenu: MonoBehaviour {
 						if ((!((alpha >= 0)))) 						alpha = 0;
 					}
 					v_float2 = (posy - pos_yy);
-					if (caca1 == "$"){
+					if (parola_corrente == "$"){
 						limite_scroll = scroll_y;
 					}
 					if ((!((v_float2 <= 0)))) 					alpha = (1 - (v_float2*20));
 					if ((!((alpha >= 0)))) 					alpha = 0;
-					if ((caca1 != "$")) {
+					if ((parola_corrente != "$")) {
 						kkkk = 0;
-						for (; kkkk < caca1.Length; kkkk++) {
-							lettera = "" + (caca1).Substring(kkkk, 1);
+						for (; kkkk < parola_corrente.Length; kkkk++) {
+							lettera = "" + (parola_corrente).Substring(kkkk, 1);
 							che_lettera(lettera);
-							caca = v_int;
+							codice = v_int;
 							v_float = (dime_str[v_int]/32.0f)*dimex;
-							v_int = (caca/16);
-							v_int2 = (caca - (v_int*16));
-							cacode = (v_int2 + (c_alfabeto*16));
-							pippo = (15 - v_int);
+							v_int = (codice/16);
+							v_int2 = (codice - (v_int*16));
+							contax = (v_int2 + (c_alfabeto*16));
+							contay = (15 - v_int);
 							posx = (posx + spazio_lettera);
 							spazio_lettera = v_float;
 							pp = (numero*4);
@@ -1923,10 +1923,10 @@ public class AreaMenu: MonoBehaviour {
 							new_colors[(1 + (numero*4))] = new Color(c_red, c_green, c_blu, alpha);
 							new_colors[(2 + (numero*4))] = new Color(c_red, c_green, c_blu, alpha);
 							new_colors[(3 + (numero*4))] = new Color(c_red, c_green, c_blu, alpha);
-							new_uv[pp] = new Vector2(((cacode + 0.01f)*0.03125f), ((pippo + 0.01f)*0.071428575f));
-							new_uv[(pp + 1)] = new Vector2(((cacode + 0.01f)*0.03125f), ((pippo + 0.99f)*0.071428575f));
-							new_uv[(pp + 2)] = new Vector2(((cacode + 0.99f)*0.03125f), ((pippo + 0.99f)*0.071428575f));
-							new_uv[(pp + 3)] = new Vector2(((cacode + 0.99f)*0.03125f), ((pippo + 0.01f)*0.071428575f));
+							new_uv[pp] = new Vector2(((contax + 0.01f)*0.03125f), ((contay + 0.01f)*0.071428575f));
+							new_uv[(pp + 1)] = new Vector2(((contax + 0.01f)*0.03125f), ((contay + 0.99f)*0.071428575f));
+							new_uv[(pp + 2)] = new Vector2(((contax + 0.99f)*0.03125f), ((contay + 0.99f)*0.071428575f));
+							new_uv[(pp + 3)] = new Vector2(((contax + 0.99f)*0.03125f), ((contay + 0.01f)*0.071428575f));
 							numero = (numero + 1);
 						}
 					}
@@ -2036,8 +2036,8 @@ public class AreaMenu: MonoBehaviour {
 		che_banner_link[10] = "http://www.publisher.example";
 		che_banner_link[11] = "http://www.studio.example";
 		che_banner_link[12] = "http://www.museum.example";
-		string caca = PlayerPrefs.GetString("che_banner_link_1");
-		if ((caca == "")) {
+		string primo_link = PlayerPrefs.GetString("che_banner_link_1");
+		if ((primo_link == "")) {
 			n = 1;
 			for (; n <= 12; n++) {
 				PlayerPrefs.SetString("che_banner_link_" + n, che_banner_link[n]);

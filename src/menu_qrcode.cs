@@ -546,7 +546,7 @@ public class menu_qrcode : MonoBehaviour
 		   Vector3[] vertices=mesh.vertices;
 		   Vector3[] newVertices = new Vector3[vertices.Length];
 		   Vector2[] newUVs = new Vector2[vertices.Length];
-		   Color[] qq=new Color[vertices.Length];
+		   Color[] newColors=new Color[vertices.Length];
 		   // Frame advances by anim_speed per Update, so playback speed follows the frame rate.
 		   frames_anim[num]+=anim_mode_velocity[num];
 			
@@ -666,23 +666,23 @@ public class menu_qrcode : MonoBehaviour
 				rif_v1=(vertex[v_int+15]);
 				
 				
-				qq[0+numero*4]=new Color(c_red,
+				newColors[0+numero*4]=new Color(c_red,
 				c_green,
 				c_blu,
 				alpha
 				);
 				
-				qq[1+numero*4]=new Color(c_red,
+				newColors[1+numero*4]=new Color(c_red,
 				c_green,
 				c_blu,
 				alpha
 				);
-				qq[2+numero*4]=new Color(c_red,
+				newColors[2+numero*4]=new Color(c_red,
 				c_green,
 				c_blu,
 				alpha
 				);
-				qq[3+numero*4]=new Color(c_red,
+				newColors[3+numero*4]=new Color(c_red,
 				c_green,
 				c_blu,
 				alpha
@@ -705,7 +705,7 @@ public class menu_qrcode : MonoBehaviour
 		   mesh.vertices=newVertices;
 		   
 		   mesh.uv=newUVs;
-		   mesh.colors=qq;
+		   mesh.colors=newColors;
 	}
      //=============================================================================================================================
 	
@@ -730,13 +730,13 @@ public class menu_qrcode : MonoBehaviour
 					for(int j=0; j<Input.touchCount; j++){
 					
 					touch = iPhoneInput.GetTouch(j);
-					int f=touch.fingerId;
+					int fingerID=touch.fingerId;
 					// fingerId folded into 0..3 to fit the per-finger arrays, while positions are
 					// stored by touch order j.
-					if(f>=4) f%=4;
+					if(fingerID>=4) fingerID%=4;
 				
-					touchPhase[f]=touch.phase;
-					tapCount[f]=touch.tapCount;
+					touchPhase[fingerID]=touch.phase;
+					tapCount[fingerID]=touch.tapCount;
 					touch_x[j]=touch.position.x;
 					touch_y[j]=touch.position.y;
 					

@@ -307,10 +307,10 @@ for (n=0;n<=2;n++){
 		v_float =  8.76f * (v_float2 / 0.75f); 
 		
 		
-		float ss = (che_pagina * v_float) - pagina_x;
+		float distanza_pagina = (che_pagina * v_float) - pagina_x;
 		
 		// Eases 30% of the remaining distance per frame toward the target page.
-		pagina_x += ss * 0.3f; 
+		pagina_x += distanza_pagina * 0.3f; 
 		 
 		
 		
@@ -785,9 +785,9 @@ for (n=0;n<=2;n++){
 	Mesh mesh             = meshFilter.mesh;
 	Vector3[] vertices    = mesh.vertices; 
 	
-	Vector3[] liv         = new Vector3[vertices.Length];
-	Vector2[] liv2        = new Vector2[vertices.Length];
-	Color[] liv3          = new Color[vertices.Length];
+	Vector3[] newVertices = new Vector3[vertices.Length];
+	Vector2[] newUV       = new Vector2[vertices.Length];
+	Color[] newColors     = new Color[vertices.Length];
 	
 	 
 	frames_anim[num] = frames_anim[num] + anim_mode_velocity[num];
@@ -884,10 +884,10 @@ for (n=0;n<=2;n++){
 	
 	
 	
-	liv [0 + (numero*4)]  = new Vector3((posx + vertex[v_int+0]) - dxx,(posy + vertex[v_int+4]) + dyy,0);
-	liv [1 + (numero*4)]  = new Vector3((posx + vertex[v_int+1]) + dxx,(posy + vertex[v_int+5]) + dyy,0);
-	liv [2 + (numero*4)]  = new Vector3((posx + vertex[v_int+2]) - dxx,(posy + vertex[v_int+6]) - dyy,0);
-	liv [3 + (numero*4)]  = new Vector3((posx + vertex[v_int+3]) + dxx,(posy + vertex[v_int+7]) - dyy,0);
+	newVertices[0 + (numero*4)]  = new Vector3((posx + vertex[v_int+0]) - dxx,(posy + vertex[v_int+4]) + dyy,0);
+	newVertices[1 + (numero*4)]  = new Vector3((posx + vertex[v_int+1]) + dxx,(posy + vertex[v_int+5]) + dyy,0);
+	newVertices[2 + (numero*4)]  = new Vector3((posx + vertex[v_int+2]) - dxx,(posy + vertex[v_int+6]) - dyy,0);
+	newVertices[3 + (numero*4)]  = new Vector3((posx + vertex[v_int+3]) + dxx,(posy + vertex[v_int+7]) - dyy,0);
  
 	
 	 
@@ -898,18 +898,18 @@ for (n=0;n<=2;n++){
  
 	 
 	
-	liv3 [0 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
-	liv3 [1 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
-	liv3 [2 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
-	liv3 [3 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
+	newColors[0 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
+	newColors[1 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
+	newColors[2 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
+	newColors[3 + (numero*4)] = new Color(c_red,c_green,c_blu,alpha);
 	
 	
 	
 	
-	liv2[0 + (numero*4)]  = new Vector2(rif_u0,rif_v0);
-	liv2[1 + (numero*4)]  = new Vector2(rif_u1,rif_v0);
-	liv2[2 + (numero*4)]  = new Vector2(rif_u0,rif_v1);
-	liv2[3 + (numero*4)]  = new Vector2(rif_u1,rif_v1);
+	newUV[0 + (numero*4)]  = new Vector2(rif_u0,rif_v0);
+	newUV[1 + (numero*4)]  = new Vector2(rif_u1,rif_v0);
+	newUV[2 + (numero*4)]  = new Vector2(rif_u0,rif_v1);
+	newUV[3 + (numero*4)]  = new Vector2(rif_u1,rif_v1);
 	
 	
 	
@@ -923,10 +923,10 @@ for (n=0;n<=2;n++){
 	
 	
 	
-	mesh.vertices = liv;
-	mesh.uv = liv2;
+	mesh.vertices = newVertices;
+	mesh.uv = newUV;
  
-	 mesh.colors = liv3;
+	 mesh.colors = newColors;
  
 	 
 	}

@@ -168,7 +168,7 @@ public class testo_qr : MonoBehaviour
 	private int aumenta_click = 0;
 	private int spostamento_eseguito = 0;
 	private AudioSource[] effetto_source;
-	private string an;
+	private string testo_letto;
 	
 	/// <summary>
 	/// Sizes the shared vertex buffer from the header first, then fills it. The size starts from 0
@@ -232,7 +232,7 @@ read_data_umotion();
 		
 		// The text saved earlier under "testo_qr". calcolo_testi_area lays it out again on every
 		// frame.
-		an = PlayerPrefs.GetString("testo_qr");
+		testo_letto = PlayerPrefs.GetString("testo_qr");
 
 		leggi_dati_font(); 
 		crea_testo_area();  // prepara la funzione per le scritte
@@ -1009,7 +1009,7 @@ public  virtual void suona_effetto(int num)
 		quanti_testi_str_area=0;
 		
 
-		riga_testo_area[0]=an;
+		riga_testo_area[0]=testo_letto;
 
 			
 		riga_dime_area[0]=0.06f;
@@ -1109,21 +1109,21 @@ public virtual void aggiorna_mesh_testo_area()
 		altezza_riga=dime_font*1.4f;
 				
 		float posy_ini_area0=posy_ini_area[0];
-		for (int ridigo=0; ridigo<=quanti_testi_str_area; ridigo++)
+		for (int rigo=0; rigo<=quanti_testi_str_area; rigo++)
 		{
 			posy=scroll_y;
-			c_red=riga_testo_r_area[ridigo];
-			c_green=riga_testo_g_area[ridigo];
-			c_blu=riga_testo_b_area[ridigo];
+			c_red=riga_testo_r_area[rigo];
+			c_green=riga_testo_g_area[rigo];
+			c_blu=riga_testo_b_area[rigo];
 			alpha=1;
-			dime_font=0.38f*riga_dime_area[ridigo];
+			dime_font=0.38f*riga_dime_area[rigo];
 			altezza_riga=dime_font*1.4f;
 			spostamento_orizzontale=0;
 			
-			posx=posx_ini_area[ridigo];
-			posy=posy+posy_ini_area[ridigo]-altezza_riga;
+			posx=posx_ini_area[rigo];
+			posy=posy+posy_ini_area[rigo]-altezza_riga;
 			
-			level_s=""+riga_testo_area[ridigo];
+			level_s=""+riga_testo_area[rigo];
 			for (n=0; n<2000; n++) parola[n]="";
 		
 			int dime_level=0; if (level_s!="") dime_level=level_s.Length;
@@ -1174,8 +1174,8 @@ public virtual void aggiorna_mesh_testo_area()
 			
 			// These limits are adjusted from the freshly reset values, so they do not build up
 			// across frames.
-			posy_limite_area[ridigo]=posy_limite_area[ridigo]+(altezza_riga*1.2f);
-			posx_limite_area[ridigo]=posx_limite_area[ridigo]-(dime_font);
+			posy_limite_area[rigo]=posy_limite_area[rigo]+(altezza_riga*1.2f);
+			posx_limite_area[rigo]=posx_limite_area[rigo]-(dime_font);
 			
 			string parola_ok2="";
 			for (n=0; n<=parola_ok; n++)
@@ -1184,16 +1184,16 @@ public virtual void aggiorna_mesh_testo_area()
 				parola_ok2=""+parola[n];
 				
 				
-				dime_font=0.38f*riga_dime_area[ridigo];
+				dime_font=0.38f*riga_dime_area[rigo];
 				altezza_riga=dime_font*1.4f;
 				float appopx=posx+parola_dime[n];
 					// Wraps when the word would pass the right limit. A word that is only "#"
 					// forces a line break and is not drawn. The line step is 1.7 times
 					// altezza_riga.
-					if (appopx>posx_limite_area[ridigo] || parola_ok2=="#")
+					if (appopx>posx_limite_area[rigo] || parola_ok2=="#")
 				{
 					posy=posy-(altezza_riga*1.7f);
-					posx=posx_ini_area[ridigo];
+					posx=posx_ini_area[rigo];
 					spostamento_orizzontale=0;
 						appopx=0;
 				}
@@ -1203,12 +1203,12 @@ public virtual void aggiorna_mesh_testo_area()
 				
 				if (parola_ok2!="") 
 				
-				if (posy>posy_limite_area[ridigo]-0.2f)  
+				if (posy>posy_limite_area[rigo]-0.2f)  
 				if (parola_ok2!="#")
 							{
 						alpha=1;
 						int stop=0;
-						float posyy=posy-posy_limite_area[ridigo];
+						float posyy=posy-posy_limite_area[rigo];
 						// Text fades out over 0.05 units past the bottom limit (alpha = 1 - d*20)
 						// and over the same distance above the top. Once alpha reaches 0 below,
 						// the word is skipped.
