@@ -763,9 +763,7 @@ public class AreaMenu: MonoBehaviour {
 			WWW hs_get = new WWW("http://www.publisher.example/app/users/" + System.Uri.EscapeDataString(dati_registrati[0]) + ".txt");
 			yield return hs_get;
 			if ((hs_get.isDone) && (string.IsNullOrEmpty(hs_get.error))) {
-				string asset2 = "";
-				asset2 = hs_get.text;
-				if ((asset2 == dati_registrati[1])) {
+				if ((hs_get.text == dati_registrati[1])) {
 					PlayerPrefs.SetInt("sito_web_esterno", 1);
 					PlayerPrefs.SetString("sito_web_esterno_link", "http://www.publisher.example/app/index_interactive_login.php?email=" + System.Uri.EscapeDataString(dati_registrati[0]) + "&passw=" + System.Uri.EscapeDataString(dati_registrati[1]));
 					centratura_web(0);

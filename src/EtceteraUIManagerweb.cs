@@ -32,7 +32,6 @@ public class EtceteraUIManagerweb : MonoBehaviourGUI
 		}
 		if(vai_su_sito==2){
 			PlayerPrefs.SetInt("sito_web_esterno",0);
-			string post_link = PlayerPrefs.GetString("post_link","nulla");
 
 			EtceteraAndroid.inlineWebViewClose();
 			PlayerPrefs.SetInt("aperto_web",0);
